@@ -58,6 +58,8 @@ namespace ISF
 				long lenDest		= fiDest.Length ;
 				FileInfo fiSource	= new FileInfo( m_sourceFN ) ;
 				long lenSource		= fiSource.Length ;
+				if( m_destAdd + lenSource > lenDest )
+					return e_IF.ERR_DEST_SIZETOOSMALL ;
 				// read source
 				FileStream fsSource	= new FileStream( m_sourceFN, FileMode.Open, FileAccess.Read, FileShare.Read ) ;
 				BinaryReader brSource	= new BinaryReader( fsSource ) ;
@@ -69,7 +71,7 @@ namespace ISF
 					File.Delete( backupName ) ;
 				File.Copy( m_destFN, backupName ) ;
 				// FileMode.Open keeps the existing contents and length, so only the written range
-				// changes and writes past the end make the file longer.
+				// changes.
 				FileStream fsOut	= new FileStream( m_destFN, System.IO.FileMode.Open ) ;
 				BinaryWriter bwDest	= new BinaryWriter( fsOut ) ;
 				bwDest.Seek( m_destAdd, SeekOrigin.Begin ) ;
