@@ -42,9 +42,7 @@ namespace ISF.Tests
 			string err ;
 			Run( out err, Path.Combine( dir, "s.bin" ), address, dest ) ;
 			Assert.Equal( "", err ) ;
-			byte[] expected		= new byte[TestFiles.DEST_LENGTH] ;
-			TestFiles.SOURCE.CopyTo( expected, offset ) ;
-			Assert.Equal( expected, File.ReadAllBytes( dest ) ) ;
+			TestFiles.AssertInsertedAt( dest, offset ) ;
 			Assert.Equal( new byte[TestFiles.DEST_LENGTH], File.ReadAllBytes( dest + ".bak" ) ) ;
 		}
 

@@ -42,9 +42,7 @@ namespace ISF.Tests
 			string dir			= TestFiles.MakeDir() ;
 			string dest			= Path.Combine( dir, "d.bin" ) ;
 			Assert.Equal( "Done!", Go( Path.Combine( dir, "s.bin" ), dest, "0x10" ) ) ;
-			byte[] expected		= new byte[TestFiles.DEST_LENGTH] ;
-			TestFiles.SOURCE.CopyTo( expected, 16 ) ;
-			Assert.Equal( expected, File.ReadAllBytes( dest ) ) ;
+			TestFiles.AssertInsertedAt( dest, 16 ) ;
 		}
 
 		[Theory]

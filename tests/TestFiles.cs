@@ -25,6 +25,16 @@ namespace ISF.Tests
 		}
 
 		/// <summary>
+		/// Fails unless the dest holds the source's bytes at offset and zeros elsewhere.
+		/// </summary>
+		public static void		AssertInsertedAt( string dest, int offset )
+		{
+			byte[] expected	= new byte[DEST_LENGTH] ;
+			SOURCE.CopyTo( expected, offset ) ;
+			Assert.Equal( expected, File.ReadAllBytes( dest ) ) ;
+		}
+
+		/// <summary>
 		/// Fails unless the dest still holds its zeros and no backup was made.
 		/// </summary>
 		public static void		AssertDestUntouched( string dir )
