@@ -45,6 +45,9 @@ namespace ISF
 
 		public e_IF			InsertFile()
 		{
+			// Opened inside the try; the catch closes whichever is still open.
+			FileStream fsSource	= null ;
+			FileStream fsOut	= null ;
 			// file info
 			try
 			{
@@ -61,7 +64,7 @@ namespace ISF
 				if( m_destAdd + lenSource > lenDest )
 					return e_IF.ERR_DEST_SIZETOOSMALL ;
 				// read source
-				FileStream fsSource	= new FileStream( m_sourceFN, FileMode.Open, FileAccess.Read, FileShare.Read ) ;
+				fsSource			= new FileStream( m_sourceFN, FileMode.Open, FileAccess.Read, FileShare.Read ) ;
 				BinaryReader brSource	= new BinaryReader( fsSource ) ;
 				// init backup
 				string	backupName		= m_destFN + BACKUP_EXTENSION ;
@@ -72,7 +75,7 @@ namespace ISF
 				File.Copy( m_destFN, backupName ) ;
 				// FileMode.Open keeps the existing contents and length, so only the written range
 				// changes.
-				FileStream fsOut	= new FileStream( m_destFN, System.IO.FileMode.Open ) ;
+				fsOut				= new FileStream( m_destFN, System.IO.FileMode.Open ) ;
 				BinaryWriter bwDest	= new BinaryWriter( fsOut ) ;
 				bwDest.Seek( m_destAdd, SeekOrigin.Begin ) ;
 				// Runs once per source byte, e.g. address 0x10 with a 4-byte source replaces bytes
@@ -94,6 +97,10 @@ namespace ISF
 				// Every I/O failure is mapped to ERR_OTHER, which GetErrMsg shows as the generic
 				// "Error!".
 				System.Console.WriteLine( "{0}", eObj.Message );
+				if( fsOut != null )
+					fsOut.Close() ;
+				if( fsSource != null )
+					fsSource.Close() ;
 				return e_IF.ERR_OTHER ;
 			}
 		}
