@@ -35,7 +35,7 @@ namespace ISF
 					break ;
 
 				case 1:
-					// EndsWith means any argument ending in V or v shows the version, and every
+					// EndsWith means any argument ending in /V or /v shows the version, and every
 					// other single argument, including /?, shows help.
 					if( args[0].EndsWith( "/V" ) || args[0].EndsWith( "/v" ) )
 						showVersion() ;
