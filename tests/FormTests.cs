@@ -60,7 +60,11 @@ namespace ISF.Tests
 		[InlineData( "btnDest", "txtDest" )]
 		public void		Select_FillsItsBoxFromFileDialog( string button, string box )
 		{
-			string path			= Path.Combine( TestFiles.MakeDir(), "s.bin" ) ;
+			string dir			= TestFiles.MakeDir() ;
+			string path			= Path.Combine( dir, "s.bin" ) ;
+			// Mono's dialog opens in the folder it last showed, or on the desktop where that folder
+			// is gone, and hangs on an accepted path where the desktop folder is missing too.
+			System.Environment.SetEnvironmentVariable( "XDG_DESKTOP_DIR", dir ) ;
 			using( frmISF form = new frmISF() )
 			using( Timer timer = new Timer() )
 			{
